@@ -1,0 +1,6 @@
+/// <summary>
+/// Declares no members; only the implicit default constructor exists.
+/// </summary>
+internal class EmptyMarker
+{
+}
