@@ -101,7 +101,7 @@ public class LevelCompleteViewController : UIViewController
             
             SetInteractEnable(false);
             GlobalManager.Main.PlaySfx("Sfx/button_level");
-            GlobalManager.Main.LoadLevel(Scene.LevelSelection,0.5f);
+            GlobalManager.Main.LoadLevel(Scene.Gameplay,0.5f);
          }
          else
          {

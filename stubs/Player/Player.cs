@@ -140,15 +140,19 @@ public static class Player
 		GUI.pressed = null;
 	}
 
-	/// <summary>Prints what is on screen: texts, textures with their colour and place, and the letters on the road.</summary>
+	/// <summary>Prints what is on screen: texts, textures, models and particles with their colour, and the letters on the road.</summary>
 	private static void Show()
 	{
 		foreach (var o in PlayerLoop.Objects.Where(o => o.active))
 		{
-			if (o.guiText != null && o.guiText.text != "") Console.WriteLine(o.name + ": \"" + o.guiText.text + "\"");
+			Vector3 p = o.transform.position;
+			if (o.guiText != null && o.guiText.text != "") Console.WriteLine(o.name + ": \"" + o.guiText.text + "\" " + o.guiText.font.material.color);
+			Material material = o.renderer?.material;
+			if (material != null) Console.WriteLine(o.name + ": " + (material.mainTexture != null ? material.mainTexture.name + " " : "") + material.color);
+			var particles = o.GetComponent<ParticleAnimator>();
+			if (particles != null) Console.WriteLine(o.name + " " + particles.colorAnimation[0] + " at " + p);
 			Texture2D texture = o.guiTexture?.texture;
 			if (texture == null) continue;
-			Vector3 p = o.transform.position;
 			Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "{0}{1} {2} at ({3:0.##}, {4:0.##})",
 				o.name, texture.name == o.name ? "" : ": " + texture.name, o.guiTexture.color, p.x, p.y));
 		}

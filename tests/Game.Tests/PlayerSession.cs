@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 /// <summary>Starts the game in the player, as a person would, and reads what it prints.</summary>
@@ -21,6 +22,30 @@ public static class PlayerSession
 		string output = player.StandardOutput.ReadToEnd();
 		player.WaitForExit();
 		return output;
+	}
+
+	/// <summary>From the start to the level selection of the mode.</summary>
+	public static string ToLevels(int mode)
+	{
+		return "wait 1;tap startButton;wait 1;tap nextButton;wait 4;tap modeButton" + mode + ";wait 1;";
+	}
+
+	/// <summary>The words of a level's list, each with its word mode.</summary>
+	public static string[][] Words(int mode, int level)
+	{
+		string file = Path.Combine(AppContext.BaseDirectory, "Resources", "Level", "Mode" + (mode + 1) + "_Level" + (level + 1) + ".txt");
+		return File.ReadAllText(file).Split('\n').Select(line => line.Split(',')).ToArray();
+	}
+
+	/// <summary>Plays a level of modes 0 or 1 from its start to LevelComplete, hitting each right letter as it comes.</summary>
+	public static string Level(int mode, int level)
+	{
+		string commands = mode <= 1 && level == 0 ? "wait 22;" : "wait 0.5;";
+		foreach (string[] word in Words(mode, level))
+		{
+			commands += string.Concat(word[1].Select(letter => "wait 0.2;hit " + letter + ";")) + "wait 5;";
+		}
+		return commands + "wait 4;";
 	}
 
 	/// <summary>Each part appears in the output, after the one before it.</summary>
