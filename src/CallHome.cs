@@ -12,8 +12,8 @@ public class CallHome : MonoBehaviour {
 	public bool _testCase;
 	public string _testUniqueID;
 	
-	private string _callHomeURL = "https://installs.example/api/app/newInstallations/";
-	private string _testCallHomeURL = "https://installs.example/api/test/newInstallations/";
+	public string _callHomeURL = "https://installs.example/api/app/newInstallations/";
+	public string _testCallHomeURL = "https://installs.example/api/test/newInstallations/";
 	
 	// Use this for initialization
 	IEnumerator Start () {

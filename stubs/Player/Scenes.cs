@@ -61,7 +61,11 @@ public static class Scenes
 		{
 			((GameObject)letters).transform.parent = ((GameObject)road).transform;
 		}
-		foreach (var callHome in behaviours.OfType<CallHome>()) callHome._bundle_ID = "com.example.alphabetbus";
+		foreach (var callHome in behaviours.OfType<CallHome>())
+		{
+			callHome._bundle_ID = "com.example.alphabetbus";
+			callHome._callHomeURL = Environment.GetEnvironmentVariable("CALLHOME_URL") ?? callHome._callHomeURL;
+		}
 	}
 
 	private static void Wire(MonoBehaviour script, FieldInfo field, List<MonoBehaviour> behaviours)
