@@ -22,28 +22,28 @@ public class iTween : MonoBehaviour
 	public static void moveTo(GameObject target, float time, float delay, Vector3 position, EasingType easing = EasingType.linear)
 	{
 		Vector3 start = Vector3.zero;
-		Start(target, time, delay, easing, () => { start = target.transform.localPosition; return 0f; },
+		Begin(target, time, delay, easing, () => { start = target.transform.localPosition; return 0f; },
 			(t, _) => target.transform.localPosition = Vector3.Lerp(start, position, t));
 	}
 
 	public static void scaleTo(GameObject target, float time, float delay, Vector3 scale, EasingType easing = EasingType.linear)
 	{
 		Vector3 start = Vector3.zero;
-		Start(target, time, delay, easing, () => { start = target.transform.localScale; return 0f; },
+		Begin(target, time, delay, easing, () => { start = target.transform.localScale; return 0f; },
 			(t, _) => target.transform.localScale = Vector3.Lerp(start, scale, t));
 	}
 
 	/// <summary>Turns by the amount in whole turns about each axis.</summary>
 	public static void rotateBy(GameObject target, float time, float delay, Vector3 amount, EasingType easing = EasingType.linear)
 	{
-		Start(target, time, delay, easing, () => 0f, (t, last) => target.transform.Rotate(amount * (360f * (t - last))));
+		Begin(target, time, delay, easing, () => 0f, (t, last) => target.transform.Rotate(amount * (360f * (t - last))));
 	}
 
 	/// <summary>Fades the alpha of the renderer's material, else the GUIText's font material, else the GUITexture.</summary>
 	public static void fadeTo(GameObject target, float time, float delay, float alpha, EasingType easing = EasingType.linear)
 	{
 		float start = 0f;
-		Start(target, time, delay, easing, () => start = GetAlpha(target), (t, _) => SetAlpha(target, start + (alpha - start) * t));
+		Begin(target, time, delay, easing, () => start = GetAlpha(target), (t, _) => SetAlpha(target, start + (alpha - start) * t));
 	}
 
 	private static float GetAlpha(GameObject target)
@@ -62,7 +62,7 @@ public class iTween : MonoBehaviour
 
 	private static Color WithAlpha(Color color, float alpha) { color.a = alpha; return color; }
 
-	private static void Start(GameObject target, float time, float delay, EasingType easing, Func<float> read, Action<float, float> apply)
+	private static void Begin(GameObject target, float time, float delay, EasingType easing, Func<float> read, Action<float, float> apply)
 	{
 		var tween = new Tween { time = time, delay = delay, easing = easing, read = read, apply = apply };
 		if (time <= 0f && delay <= 0f)
