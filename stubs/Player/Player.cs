@@ -23,7 +23,6 @@ public static class Player
 		Resources.prefabs["Prefab/LetterPrefab/Letter"] = prefab => prefab.AddComponent<LetterController>();
 		Resources.prefabs["FBXs/Letter/letter01_"] = prefab => prefab.AddComponent<Renderer>();
 		Resources.prefabs["Prefab/FireworkPrefab/Firework"] = prefab => prefab.AddComponent<ParticleAnimator>();
-		Resources.prefabs["Prefab/BusPrefab/DustEmitter"] = prefab => { };
 		PlayerLoop.sceneBuilder = Scenes.Build;
 		Application.LoadLevel("GameInitialization");
 		PlayerLoop.Frame();

@@ -30,8 +30,6 @@ namespace UnityEngine
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
-
-		public override string ToString() { return name; }
 	}
 
 	public sealed class GameObject : Object
@@ -112,10 +110,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public GUITexture guiTexture => gameObject.guiTexture;
-		public GUIText guiText => gameObject.guiText;
-		public Renderer renderer => gameObject.renderer;
 		public Collider collider => gameObject.collider;
-		public Animation animation => gameObject.animation;
 
 		internal virtual Component Copy() { return (Component)MemberwiseClone(); }
 	}
@@ -173,8 +168,6 @@ namespace UnityEngine
 		}
 
 		public Transform root => _parent == null ? this : _parent.root;
-
-		public int childCount => children.Count;
 
 		internal Q rotation
 		{

@@ -136,7 +136,6 @@ namespace UnityEngine
 		private static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		private readonly Task request;
 		public string error { get; private set; }
-		public bool isDone => request.IsCompleted;
 
 		public WWW(string url, byte[] postData, Hashtable headers)
 		{
