@@ -63,7 +63,7 @@ public static class Scenes
 		}
 		foreach (var callHome in behaviours.OfType<CallHome>())
 		{
-			callHome._bundle_ID = "com.example.alphabetbus";
+			callHome._bundle_ID = "com.example.wordgame";
 			callHome._callHomeURL = Environment.GetEnvironmentVariable("CALLHOME_URL") ?? callHome._callHomeURL;
 		}
 	}

@@ -42,7 +42,7 @@ public class InstallReportTests
 		var (output, bodies) = PlayTwoTitles(200);
 		Assert.Single(bodies);
 		JsonElement report = JsonDocument.Parse(bodies[0]).RootElement;
-		Assert.Equal("and:packageName:com.example.alphabetbus", report.GetProperty("appId").GetString());
+		Assert.Equal("and:packageName:com.example.wordgame", report.GetProperty("appId").GetString());
 		Assert.Equal("stand-in-device-id", report.GetProperty("user").GetProperty("and:deviceId").GetString());
 		JsonElement device = report.GetProperty("device");
 		Assert.Equal("English", device.GetProperty("lang").GetString());
