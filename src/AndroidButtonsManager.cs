@@ -106,6 +106,8 @@ public class AndroidButtonsManager : UIViewController {
     
     private void HideGameObjectsWhenBack()
     {
+		// A show still pending from a quick close and reopen would bring them back under the prompt.
+		CancelInvoke("postponeShowHideObjs");
 		ShowHideGameObjects (_HideWhenBack, false);
 	}
 	

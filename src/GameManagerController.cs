@@ -411,7 +411,7 @@ public class GameManagerController : UIViewController
 		// and grade 3. Missed letters count as wrong.
 		float f = (float)_nTotalCorrectLetter / (float)(_nTotalCorrectLetter + _nTotalWrongLetter);
 		
-		if(f >= 0.7)
+		if(f >= 0.7f)
 			GlobalManager.Main.nGrade = 3;
 		else if(f >= 0.4)
 			GlobalManager.Main.nGrade = 2;

@@ -74,7 +74,7 @@ public class GameplayViewController : UIViewController
       GlobalManager.Main.PlayGameplayBgm();
 
       //update tilt camera angle
-      Vector3 euler = rotateObject.transform.localEulerAngles;
+      Vector3 euler = tiltCamera.transform.localEulerAngles;
       if(tiltCameraEnable)
       {
          euler.x = GetTiltCameraRotationX();

@@ -129,6 +129,11 @@ namespace UnityEngine
 			PlayerLoop.invokes.Add((this, methodName, Time.time + time));
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			PlayerLoop.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
+
 		internal override Component Copy()
 		{
 			var copy = (MonoBehaviour)base.Copy();
