@@ -97,9 +97,7 @@ public class CallHome : MonoBehaviour {
 			// request finishes.
 			yield return upload;
 			
-			string tempStr = "temp";
-			tempStr = upload.error;
-			if (tempStr == null){
+			if (upload.error == null){
 				Debug.Log ("submited to CallHome server");
 				PlayerPrefs.SetInt("CallHomeSubmitted", 1);
 			}
