@@ -153,11 +153,10 @@ public class GameManagerController : UIViewController
 		// counts as a wrong letter and clears it so the next copy can spawn.
 		foreach(Transform child in letterParent.transform)
 		{
-			Vector3 v1 = child.gameObject.transform.eulerAngles;
-			if(v1.x > _fLetterEndAngle)
+			Vector3 euler = child.gameObject.transform.eulerAngles;
+			if(euler.x > _fLetterEndAngle)
 			{
-				Vector3 v2 = child.gameObject.transform.eulerAngles;
-				if(v2.x < _fLetterStartAngle)
+				if(euler.x < _fLetterStartAngle)
 				{
 					if(child.gameObject == _currentLetterObject)
 					{
@@ -182,35 +181,35 @@ public class GameManagerController : UIViewController
 			{
 				if(_nCurrentLetterIndex < words[_nCurrentWordIndex].Length)
 				{
-					string stemp = words[_nCurrentWordIndex].ToUpper();
-					char ctemp = stemp[_nCurrentLetterIndex];
+					string upperWord = words[_nCurrentWordIndex].ToUpper();
+					char correctLetter = upperWord[_nCurrentLetterIndex];
 					
 					if(wordMode[_nCurrentWordIndex] == 0)
 					{
-						_currentLetterObject = CreateLetter(ctemp, (int)(Random.value * _fLetterRotateZ.Length));
+						_currentLetterObject = CreateLetter(correctLetter, (int)(Random.value * _fLetterRotateZ.Length));
 					}
 					else if(wordMode[_nCurrentWordIndex] == 1)
 					{
 						// Gives 0, 2 or 4, so in mode 1 the correct letter and the two decoys use
 						// only the even lanes of _fLetterRotateZ (-9, 0 and 9 degrees).
 						int nCorrectPos = (int)(Random.value * 3) * 2;
-						_currentLetterObject = CreateLetter(ctemp, nCorrectPos);
+						_currentLetterObject = CreateLetter(correctLetter, nCorrectPos);
 						
-						char cprev = '_';
+						char previousDecoy = '_';
 						for(int i=0; i<_fLetterRotateZ.Length; i+=2)
 						{
 							if(i != nCorrectPos)
 							{
-								char ctemp1 = ctemp;
+								char decoyLetter = correctLetter;
 								// A decoy may not be any letter of the word or repeat the previous
 								// decoy, so the two mode 1 decoys always differ. 65 plus 0..25
 								// covers 'A' to 'Z'.
-								while(stemp.IndexOf(ctemp1) >= 0 || ctemp1 == cprev)
+								while(upperWord.IndexOf(decoyLetter) >= 0 || decoyLetter == previousDecoy)
 								{
-									ctemp1 = (char)(65 + (int)(Random.value * 26));
+									decoyLetter = (char)(65 + (int)(Random.value * 26));
 								}
-								CreateLetter(ctemp1, i);
-								cprev = ctemp1;
+								CreateLetter(decoyLetter, i);
+								previousDecoy = decoyLetter;
 							}
 						}
 					}
@@ -227,17 +226,17 @@ public class GameManagerController : UIViewController
 							// decoy.
 							if(_currentLetterObject == null && Random.Range(0, 2) == 0)
 							{
-								_currentLetterObject = CreateLetter(ctemp, (int)(Random.value * _fLetterRotateZ.Length));
+								_currentLetterObject = CreateLetter(correctLetter, (int)(Random.value * _fLetterRotateZ.Length));
 							}
 							else
 							{
-								char ctemp1 = ctemp;
-								while(stemp.IndexOf(ctemp1) >= 0)
+								char decoyLetter = correctLetter;
+								while(upperWord.IndexOf(decoyLetter) >= 0)
 								{
-									ctemp1 = (char)(65 + (int)(Random.value * 26));
+									decoyLetter = (char)(65 + (int)(Random.value * 26));
 								}
 								
-								CreateLetter(ctemp1, (int)(Random.value * _fLetterRotateZ.Length));
+								CreateLetter(decoyLetter, (int)(Random.value * _fLetterRotateZ.Length));
 							}
 							
 							_fLastLetterSpawnDistance = gameplayViewController.curDistance;
@@ -409,11 +408,11 @@ public class GameManagerController : UIViewController
 	{
 		// Accuracy is correct over correct plus wrong, for example 7 correct and 3 wrong give 0.7
 		// and grade 3. Missed letters count as wrong.
-		float f = (float)_nTotalCorrectLetter / (float)(_nTotalCorrectLetter + _nTotalWrongLetter);
+		float accuracy = (float)_nTotalCorrectLetter / (_nTotalCorrectLetter + _nTotalWrongLetter);
 		
-		if(f >= 0.7f)
+		if(accuracy >= 0.7f)
 			GlobalManager.Main.nGrade = 3;
-		else if(f >= 0.4)
+		else if(accuracy >= 0.4)
 			GlobalManager.Main.nGrade = 2;
 		else
 			GlobalManager.Main.nGrade = 1;
