@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using Xunit;
 using static PlayerSession;
 
-// Job 12 of the design: CallHome's install report from the Title scene, against a listener on this machine.
+// CallHome's install report from the Title scene, against a listener on this machine.
 public class InstallReportTests
 {
 	/// <summary>Plays to Title, then to Parent and back to Title, with CallHome posting to a listener that answers the status.</summary>

@@ -2,8 +2,8 @@ using System.Linq;
 using Xunit;
 using static PlayerSession;
 
-// Jobs 4 to 10 of the design, played from the player.
-public class FlowJobTests
+// Garage, mode and level selection, the word play, driving, the tutorial and level complete, played from the player.
+public class PlayFlowTests
 {
 	private const string Thumb = "Images/Interfaces/Garage/color_";
 

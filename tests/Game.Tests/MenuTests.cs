@@ -1,8 +1,8 @@
 using Xunit;
 using static PlayerSession;
 
-// Jobs 1, 2, 3, 11, 13 and 14 of the design, played from the player.
-public class MenuJobTests
+// Launch, Title, Parent zone, the Android keys, the offer-wall panel and the landscape screen, played from the player.
+public class MenuTests
 {
 	[Fact]
 	public void LaunchStartsThePluginsThenTitleWithItsGreetingOncePerRun()
